@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Setup_CopyPathExt
@@ -37,6 +38,30 @@ namespace Setup_CopyPathExt
 
 
         public event CancelEventHandler Action_Cancel;
+
+        /// <summary>
+        /// Holds only the most recent worker; each step replaces it.
+        /// </summary>
+        internal Thread Global_CurrentThread = null; //当前的线程
+
+        /// <summary>
+        /// 统一的执行线程方法
+        /// </summary>
+        /// <param name="di"></param>
+        internal void ExecThread(MethodInvoker di)
+        {
+            //建立工作线程对象
+            this.Global_CurrentThread = new Thread(new ThreadStart(di));
+            // A background thread does not keep the process alive if the window exits mid-step.
+            this.Global_CurrentThread.IsBackground = true;
+            this.Global_CurrentThread.Start();
+
+            //等待当前工作线程完成后返回
+            while (this.Global_CurrentThread.IsAlive)
+            {
+                Application.DoEvents();
+            }
+        }
 
         internal ProcessStatus NowStatus
         {

@@ -16,11 +16,6 @@ namespace Setup_CopyPathExt
         private uctlProcessLabel Step5;
         private uctlProcessLabel Step2;
 
-        /// <summary>
-        /// Holds only the most recent worker; each step replaces it.
-        /// </summary>
-        Thread Global_CurrentThread = null; //当前的线程
-
         private void Init()
         {
             this.SetTitle("正在安装");
@@ -48,6 +43,8 @@ namespace Setup_CopyPathExt
             //检查计算机安装情况
             this.Step2.Status = uctlProcessLabel.ProcessStatus.Ok;
             this.ExecThread(CheckSetupInfo);
+            if (this.NowStatus == ProcessStatus.Cancel)
+                return;
 
             if (this.Step2.Status != uctlProcessLabel.ProcessStatus.Ok)
                 return;
@@ -55,16 +52,22 @@ namespace Setup_CopyPathExt
             SetTipMsg("软件的安装过程需要释放文件以及更新注册表。\n如果你的防护软件弹出安全提示，请允许这些操作。", Color.Blue);
             //释放文件
             this.ExecThread(ReleaseFiles);
+            if (this.NowStatus == ProcessStatus.Cancel)
+                return;
 
             if (this.Step3.Status != uctlProcessLabel.ProcessStatus.Ok)
                 return;
 
             //处理注册
             this.ExecThread(RegApp);
+            if (this.NowStatus == ProcessStatus.Cancel)
+                return;
             this.Step4.Status = uctlProcessLabel.ProcessStatus.Ok;
 
             //清理临时文件
             this.ExecThread(CleanTempFiles);
+            if (this.NowStatus == ProcessStatus.Cancel)
+                return;
             this.Step5.Status = uctlProcessLabel.ProcessStatus.Ok;
 
             //安装全部完成
@@ -74,31 +77,13 @@ namespace Setup_CopyPathExt
         }
 
         /// <summary>
-        /// 统一的执行线程方法
-        /// </summary>
-        /// <param name="di"></param>
-        private void ExecThread(MethodInvoker di)
-        {
-            //建立工作线程对象
-            this.Global_CurrentThread = new Thread(new ThreadStart(di));
-            // A background thread does not keep the process alive if the window exits mid-step.
-            this.Global_CurrentThread.IsBackground = true;
-            this.Global_CurrentThread.Start();
-
-            //等待当前工作线程完成后返回
-            while (this.Global_CurrentThread.ThreadState != ThreadState.Aborted && this.Global_CurrentThread.ThreadState != ThreadState.Stopped)
-            {
-                Application.DoEvents();
-            }
-        }
-
-        /// <summary>
         /// 取消当前的操作
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void ActionCancel(object sender, CancelEventArgs e)
         {
+            this.Global_CurrentThread.Abort();
         }
 
         /// <summary>
