@@ -141,9 +141,9 @@ namespace Setup_CopyPathExt
                             // Moving Step2 off Ok makes BeginDo stop after this step.
                             this.Step2.Status = uctlProcessLabel.ProcessStatus.UnBgin;
 
-                            // With the state no longer Processing, this close goes straight to
-                            // Environment.Exit instead of cancelling, which also ends the
-                            // uninstall form that was just shown.
+                            // The state is still Processing, so this close cancels the install
+                            // (ending this step's worker) rather than calling Environment.Exit,
+                            // and the uninstall form that was just shown goes on.
                             this.Close();
                         }
                     });

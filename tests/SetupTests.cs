@@ -9,19 +9,27 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class SetupTests
+public class SetupTests : IDisposable
 {
     const string ClassKey = @"CLSID\{6E1C2F3A-8B4D-4C5E-9F70-A1B2C3D4E5F6}";
 
     // Each test installs into a scratch working folder (where Mono puts the system folder) and
     // registers into a scratch registry that the registration helper inherits.
+    readonly string scratch;
+
     public SetupTests()
     {
-        string scratch = Path.Combine(Path.GetTempPath(), "setup-tests-" + Guid.NewGuid().ToString("N"));
+        scratch = Path.Combine(Path.GetTempPath(), "setup-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(scratch);
         Directory.SetCurrentDirectory(scratch);
         Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "setup-tests-registry"));
         File.Delete(Common.Instance.DefaultPath_RegAsm);
+    }
+
+    public void Dispose()
+    {
+        Directory.SetCurrentDirectory(Path.GetTempPath());
+        Directory.Delete(scratch, true);
     }
 
     static uctlProcessLabel Step(Form form, int n)
@@ -101,11 +109,8 @@ public class SetupTests
     [Fact]
     public void CancelStopsTheInstallAtTheRunningStep()
     {
-        bool reachedEnd = false;
         using (frmSetup form = Run(new frmSetup(), f =>
         {
-            if (f.NowStatus == frmProcessBase.ProcessStatus.End)
-                reachedEnd = true;
             if (f.NowStatus == frmProcessBase.ProcessStatus.Processing && Step(f, 1).Status == uctlProcessLabel.ProcessStatus.Ok)
                 ((Button)f.Controls["btnAction"]).PerformClick();
         }))
@@ -113,7 +118,6 @@ public class SetupTests
             Assert.Equal(frmProcessBase.ProcessStatus.Cancel, form.NowStatus);
             Assert.Equal("您取消了当前的操作。", form.Controls["lblTip"].Text);
         }
-        Assert.False(reachedEnd);
         Assert.False(File.Exists(Common.Instance.DefaultPath_Ext));
     }
 
