@@ -57,7 +57,8 @@ namespace Setup_CopyPathExt
         {
             Rectangle rect = this.DisplayRectangle;
             int BorderWidth=1;
-            e.Graphics.DrawRectangle(new Pen(Color.Silver, 1), 0, 0, rect.Width - BorderWidth, rect.Height - BorderWidth);
+            using (Pen pen = new Pen(Color.Silver, 1))
+                e.Graphics.DrawRectangle(pen, 0, 0, rect.Width - BorderWidth, rect.Height - BorderWidth);
         }
 
         private void btnUnSetup_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -189,7 +189,8 @@ namespace Setup_CopyPathExt
             int BorderWidth = 1;
             // The width and height are reduced by the pen width so the right and bottom edges fall
             // inside the client area and stay visible.
-            e.Graphics.DrawRectangle(new Pen(Color.Silver, BorderWidth), 0, 0, rect.Width - BorderWidth, rect.Height - BorderWidth);
+            using (Pen pen = new Pen(Color.Silver, BorderWidth))
+                e.Graphics.DrawRectangle(pen, 0, 0, rect.Width - BorderWidth, rect.Height - BorderWidth);
         }
 
         private void frmProcessBase_FormClosing(object sender, FormClosingEventArgs e)
@@ -197,16 +198,17 @@ namespace Setup_CopyPathExt
             switch (e.CloseReason)
             {
                 case CloseReason.UserClosing:
-                    // Closing is allowed right away only when nothing is running or the run was
-                    // already cancelled; otherwise the first close request cancels instead of
-                    // closing.
-                    if (Global_CurrentStatus == ProcessStatus.Cancel || Global_CurrentStatus == ProcessStatus.UnBegin)
+                    // Closing is allowed right away only when nothing is running, the run has
+                    // finished or it was already cancelled; otherwise the first close request
+                    // cancels instead of closing.
+                    if (Global_CurrentStatus == ProcessStatus.Cancel || Global_CurrentStatus == ProcessStatus.UnBegin || Global_CurrentStatus == ProcessStatus.End)
                     {
                         CloseMe();
                     }
                     else
                     {
                         this.CancelByUser();
+                        e.Cancel = true;
                     }
                     break;
                 default:

@@ -106,15 +106,24 @@ public class SetupTests : IDisposable
         Assert.False(File.Exists(Common.Instance.DefaultPath_RegAsm));
     }
 
-    [Fact]
-    public void CancelStopsTheInstallAtTheRunningStep()
+    // 取消, or closing the window while the steps run: both cancel, and the window stays.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CancelStopsTheInstallAtTheRunningStep(bool closeWindow)
     {
         using (frmSetup form = Run(new frmSetup(), f =>
         {
             if (f.NowStatus == frmProcessBase.ProcessStatus.Processing && Step(f, 1).Status == uctlProcessLabel.ProcessStatus.Ok)
-                ((Button)f.Controls["btnAction"]).PerformClick();
+            {
+                if (closeWindow)
+                    f.Close();
+                else
+                    ((Button)f.Controls["btnAction"]).PerformClick();
+            }
         }))
         {
+            Assert.True(form.Visible);
             Assert.Equal(frmProcessBase.ProcessStatus.Cancel, form.NowStatus);
             Assert.Equal("您取消了当前的操作。", form.Controls["lblTip"].Text);
         }
