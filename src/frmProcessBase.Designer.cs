@@ -90,7 +90,7 @@ namespace Setup_CopyPathExt
             this.TopMost = true;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmProcessBase_FormClosing);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmProcessBase_Paint);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.frmMain_MouseDown);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.frmProcessBase_MouseDown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

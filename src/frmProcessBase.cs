@@ -23,7 +23,7 @@ namespace Setup_CopyPathExt
         /// Capture must be released first; while the form holds the mouse capture the simulated
         /// caption click does not start a move.
         /// </summary>
-        private void frmMain_MouseDown(object sender, MouseEventArgs e)
+        private void frmProcessBase_MouseDown(object sender, MouseEventArgs e)
         {
             ReleaseCapture();
             SendMessage(this.Handle.ToInt32(), WM_NCLBUTTONDOWN, HTCAPTION, 0);
