@@ -57,7 +57,7 @@ namespace Setup_CopyPathExt
         {
             Rectangle rect = this.DisplayRectangle;
             int BorderWidth=1;
-            using (Pen pen = new Pen(Color.Silver, 1))
+            using (Pen pen = new Pen(Color.Silver, BorderWidth))
                 e.Graphics.DrawRectangle(pen, 0, 0, rect.Width - BorderWidth, rect.Height - BorderWidth);
         }
 
