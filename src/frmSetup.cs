@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Security.Cryptography;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace Setup_CopyPathExt
@@ -125,30 +124,25 @@ namespace Setup_CopyPathExt
         /// </summary>
         private void CheckSetupInfo()
         {
-            MethodInvoker mi = null;
             System.Threading.Thread.Sleep(500);
             if (System.IO.File.Exists(Common.Instance.DefaultPath_Ext) == true)
             {
-                if (null == mi)
+                this.Invoke(new MethodInvoker(() =>
                 {
-                    mi = (() =>
+                    if (MessageBox.Show(this, "当前的计算机已经安装过此程序。请选择你要的操作：\n\n点击[是]，进行覆盖安装;\n点击[否]，卸载旧版本。", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
-                        if (MessageBox.Show(this, "当前的计算机已经安装过此程序。请选择你要的操作：\n\n点击[是]，进行覆盖安装;\n点击[否]，卸载旧版本。", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                        {
-                            new frmUnSetup().Show();
-                            this.Hide();
+                        new frmUnSetup().Show();
+                        this.Hide();
 
-                            // Moving Step2 off Ok makes BeginDo stop after this step.
-                            this.Step2.Status = uctlProcessLabel.ProcessStatus.UnBgin;
+                        // Moving Step2 off Ok makes BeginDo stop after this step.
+                        this.Step2.Status = uctlProcessLabel.ProcessStatus.UnBgin;
 
-                            // The state is still Processing, so this close cancels the install
-                            // (ending this step's worker) rather than calling Environment.Exit,
-                            // and the uninstall form that was just shown goes on.
-                            this.Close();
-                        }
-                    });
-                }
-                this.Invoke(mi);
+                        // The state is still Processing, so this close cancels the install
+                        // (ending this step's worker) rather than calling Environment.Exit,
+                        // and the uninstall form that was just shown goes on.
+                        this.Close();
+                    }
+                }));
             }
         }
 
